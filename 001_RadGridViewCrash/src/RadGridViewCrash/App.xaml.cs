@@ -3,8 +3,6 @@ using System.Diagnostics;
 using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 
 namespace RadGridViewCrash
 {

@@ -3,7 +3,6 @@ namespace RadGridViewCrash
 	using System.Windows; 
 	using System.Windows.Controls;
 	using Telerik.Windows.Controls;
-	using Telerik.Windows.Controls.GridView;
 
 	public partial class GridHost : ChildWindow
 	{        

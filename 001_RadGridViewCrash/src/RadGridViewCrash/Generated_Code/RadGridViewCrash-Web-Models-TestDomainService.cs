@@ -9,7 +9,6 @@ namespace RadGridViewCrash.Web.Models
     using System.ServiceModel.Web;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Controls.DomainServices;
 
 
     /// <summary>
