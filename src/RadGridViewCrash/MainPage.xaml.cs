@@ -12,8 +12,8 @@ namespace RadGridViewCrash
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            GridHost GridHost = new GridHost();
-            GridHost.Show();
+            GridHost gridHost = new GridHost();
+            gridHost.Show();
         }
     }
 }
