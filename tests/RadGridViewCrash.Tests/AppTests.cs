@@ -12,7 +12,7 @@ namespace RadGridViewCrash.Tests
 	using Xunit;
 
 	// Each test starts TestDomainService on a free loopback port and App through the plug-in's part.
-	public class JobTests : IDisposable
+	public class AppTests : IDisposable
 	{
 		private readonly StringWriter screen = new StringWriter();
 
@@ -20,7 +20,7 @@ namespace RadGridViewCrash.Tests
 
 		private readonly DomainServiceHost host;
 
-		public JobTests()
+		public AppTests()
 		{
 			this.host = new DomainServiceHost(typeof(TestDomainService), this.site);
 			Task.Run(this.host.Run);
